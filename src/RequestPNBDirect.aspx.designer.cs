@@ -1,0 +1,4 @@
+public partial class PaymentGateway_RequestPNBDirect {
+    protected global::System.Web.UI.HtmlControls.HtmlForm frmPNBDirect;
+    protected bool bIsError;
+}
