@@ -27,5 +27,6 @@ namespace FT.GenericBL
     public static class PGConfigManager
     {
         public static readonly string PG_PNBDIRECT_CATEGORYID = ConfigurationManager.AppSettings["PG_PNBDIRECT_CATEGORYID"];
+        public static readonly string PG_PNBDIRECT_BANKHOST = ConfigurationManager.AppSettings["PG_PNBDIRECT_BANKHOST"];
     }
 }

@@ -32,6 +32,7 @@ public partial class PaymentGateway_RequestPNBDirect : Page
                 LogWriter.WriteLog("RequestPNBDirect.aspx", "Page_Load", "QS : " + Convert.ToString(Request.QueryString["QS"]), "PG");
                 strBankUrl = Convert.ToString(Request.QueryString["BankUrl"]);
                 bIsError = (strBankUrl.Length > 0 ? false : true);
+                bIsError = bIsError || !Uri.TryCreate(strBankUrl, UriKind.Absolute, out Uri uriBank) || uriBank.Host != PGConfigManager.PG_PNBDIRECT_BANKHOST;
                 strBankUrl = strBankUrl.EndsWith("?") ? strBankUrl : strBankUrl + "?";
                 strRespUrl = Convert.ToString(Request.QueryString["RU"]);
                 bIsError = bIsError || (strRespUrl.Length > 0 ? false : true);

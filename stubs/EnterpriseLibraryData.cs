@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Practices.EnterpriseLibrary.Data, which no registry serves here:
-// runs a stored procedure on MariaDB through MySqlConnector, its values given by position.
+// runs a stored procedure on MariaDB, its values given by position.
 using System.Data;
 using MySqlConnector;
 
