@@ -31,13 +31,13 @@ public partial class PaymentGateway_RequestPNBDirect : Page
                 LogWriter.WriteLog("RequestPNBDirect.aspx", "Page_Load", "Return Url :" + Convert.ToString(Request.QueryString["RU"]), "PG");
                 LogWriter.WriteLog("RequestPNBDirect.aspx", "Page_Load", "QS : " + Convert.ToString(Request.QueryString["QS"]), "PG");
                 strBankUrl = Convert.ToString(Request.QueryString["BankUrl"]);
-                bIsError = (strBankUrl.Length > 0 ? false : true);
+                bIsError = strBankUrl.Length == 0;
                 bIsError = bIsError || !Uri.TryCreate(strBankUrl, UriKind.Absolute, out Uri uriBank) || uriBank.Host != PGConfigManager.PG_PNBDIRECT_BANKHOST;
                 strBankUrl = strBankUrl.EndsWith("?") ? strBankUrl : strBankUrl + "?";
                 strRespUrl = Convert.ToString(Request.QueryString["RU"]);
-                bIsError = bIsError || (strRespUrl.Length > 0 ? false : true);
+                bIsError = bIsError || strRespUrl.Length == 0;
                 strProductId = Convert.ToString(Request.QueryString["ProductId"]);
-                bIsError = bIsError || (PGConfigManager.PG_PNBDIRECT_CATEGORYID != null && PGConfigManager.PG_PNBDIRECT_CATEGORYID.Length > 0 ? false : true);
+                bIsError = bIsError || string.IsNullOrEmpty(PGConfigManager.PG_PNBDIRECT_CATEGORYID);
 
                 ////Get Product Specific Details
                 dsProductMap = db.ExecuteDataSet("stp_GetBankProductMappingDetails", "PNBDIRECT", strProductId, "");
